@@ -80,7 +80,7 @@ public class GuiControllerHorse : MonoBehaviour {
 	{
 		// The tournament round advances by one from 1 to 4; a stored 5, or 0 when the key is
 		// unset, stays unchanged.
-		if(LevelSelection_Script.modeSelection == "Tournament")
+		if(LevelSelection_Scriptupdate.modeSelection == "Tournament")
 		{
 			if(PlayerPrefs.GetInt("round") == 1)
 			{
@@ -152,11 +152,11 @@ public class GuiControllerHorse : MonoBehaviour {
 		if(GameObject.Find("GameOverPanel")){
 			if(btnName=="Restart") {
 				Time.timeScale = 1;
-				LevelSelection_Script.loadedLevelName = "New_GamePlay";
+				LevelSelection_Scriptupdate.loadedLevelName = "New_GamePlay";
 				loadingPanel.SetActive (true);
 							
 			} else if(btnName=="Menu") {
-				LevelSelection_Script.loadedLevelName = "New_Menu";
+				LevelSelection_Scriptupdate.loadedLevelName = "New_Menu";
 				loadingPanel.SetActive (true);
 
 			}
@@ -173,11 +173,11 @@ public class GuiControllerHorse : MonoBehaviour {
 
 			} else if(btnName=="Restart") {
 				Time.timeScale = 1;
-				LevelSelection_Script.loadedLevelName = "New_GamePlay";
+				LevelSelection_Scriptupdate.loadedLevelName = "New_GamePlay";
 				loadingPanel.SetActive (true);
 			} else if(btnName=="Menu") {
 				Time.timeScale = 1;
-				LevelSelection_Script.loadedLevelName = "New_Menu";
+				LevelSelection_Scriptupdate.loadedLevelName = "New_Menu";
 				loadingPanel.SetActive (true);
 				
 			}
@@ -190,11 +190,11 @@ public class GuiControllerHorse : MonoBehaviour {
 			
 			if(btnName=="Next") {
 				Time.timeScale = 1;
-				LevelSelection_Script.loadedLevelName = "New_GamePlay";
+				LevelSelection_Scriptupdate.loadedLevelName = "New_GamePlay";
 				loadingPanel.SetActive (true);
 				
 			}else if(btnName=="Menu") {
-				LevelSelection_Script.loadedLevelName = "New_Menu";
+				LevelSelection_Scriptupdate.loadedLevelName = "New_Menu";
 				
 				loadingPanel.SetActive (true);
 				

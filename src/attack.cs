@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class attack : MonoBehaviour {
+
+	public static bool isAttack;
+}
