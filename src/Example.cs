@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class Example : MonoBehaviour {
 
@@ -67,5 +68,15 @@ public AudioClip dogbark;
             GetComponent<AudioSource>().PlayOneShot(dogbark);
         }
 
+    }
+
+    IEnumerator waitToChangeAnim()
+    {
+        while (myTransform.GetComponent<Animation>().IsPlaying("Attack Jump"))
+        {
+            yield return null;
+        }
+        myTransform.GetComponent<Animation>().Play("run");
+        attack.isAttack = false;
     }
 }
