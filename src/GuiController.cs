@@ -77,6 +77,7 @@ public class GuiController : MonoBehaviour {
 					GameObject.Find("FinishPoint").GetComponent<BoxCollider>().enabled=true;
 				
 			}
+		StartCoroutine(TypeText());
 	}//Start
 		
 	void Awake()
@@ -182,6 +183,7 @@ public class GuiController : MonoBehaviour {
         foreach (char letter in message[PlayerPrefs.GetInt("SelectLevel")].ToCharArray())
 		{
 			currentWord += letter;
+			objectiveText.text = currentWord;
 
 			// Holds timeScale at 1 until the last letter unless activewait is set. WaitForSeconds
 			// uses scaled time, so typing stalls while paused.

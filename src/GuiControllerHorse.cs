@@ -48,6 +48,7 @@ public class GuiControllerHorse : MonoBehaviour {
 		missionComplete = false;
 		isMissionCompleteApear = false;
 		PlayerPrefs.SetInt ("missionComplete", 0);
+		StartCoroutine (TypeText ());
 	}
 	void GameManager()
 	{
@@ -109,6 +110,7 @@ public class GuiControllerHorse : MonoBehaviour {
 
 		foreach( char letter in message[PlayerPrefs.GetInt("SelectLevel")].ToCharArray()){
 			currentWord += letter;
+			objectiveText.text = currentWord;
 			if(ActiveObjects.activewait!=true)
 			{
 				if(currentWord.Length != message[PlayerPrefs.GetInt("SelectLevel")].Length)

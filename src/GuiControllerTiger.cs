@@ -46,6 +46,7 @@ public class GuiControllerTiger : MonoBehaviour {
 		missionComplete = false;
 		isMissionCompleteApear = false;
 		PlayerPrefs.SetInt ("missionComplete", 0);
+		StartCoroutine (TypeText ());
 	}
 	void Awake() {
 	}
@@ -105,6 +106,7 @@ public class GuiControllerTiger : MonoBehaviour {
 		
 		foreach( char letter in message[PlayerPrefs.GetInt("SelectLevel")].ToCharArray()){
 			currentWord += letter;
+			objectiveText.text = currentWord;
 			if(ActiveObjects.activewait!=true)
 			{
 				if(currentWord.Length != message[PlayerPrefs.GetInt("SelectLevel")].Length)
