@@ -102,6 +102,8 @@ public class LevelSelection_Scriptupdate : MonoBehaviour
     public void Tournament()
     {
         modeSelection = "Tournament";
+        if (PlayerPrefs.GetInt("round") == 0)
+            PlayerPrefs.SetInt("round", 1);
         nextLevel = "dog";
         Tourni.SetActive(true);
         Menu.SetActive(false);
@@ -198,6 +200,8 @@ public class LevelSelection_Scriptupdate : MonoBehaviour
     public void HurdleMode()
     {
         modeSelection = "Tournament";
+        if (PlayerPrefs.GetInt("round") == 0)
+            PlayerPrefs.SetInt("round", 1);
         nextLevel = "dog";
         Tourni.SetActive(true);
         Menu.SetActive(false);
