@@ -14,9 +14,10 @@ public class LapSystem : MonoBehaviour {
 	public static bool win;
 	
 	void Start() {
-		// Statics survive scene loads, so the lap display, the win flag and the collider are reset
-		// on each start.
+		// Statics survive scene loads, so the lap display, the place count, the win flag and the
+		// collider are reset on each start.
 		Lnum = 0;
+		pos = 0;
 		if(LevelSelection_Scriptupdate.modeSelection == "QuickRace"){
 		rand=1;
 		}
