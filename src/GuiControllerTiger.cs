@@ -197,7 +197,7 @@ public class GuiControllerTiger : MonoBehaviour {
 				loadingPanel.SetActive (true);
 				
 			}else if(btnName=="Menu") {
-				LevelSelection_Scriptupdate.loadedLevelName = "New_GamePlay";
+				LevelSelection_Scriptupdate.loadedLevelName = "New_Menu";
 				
 				loadingPanel.SetActive (true);
 				
