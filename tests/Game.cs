@@ -47,6 +47,11 @@ public abstract class Game
         return PlayerPrefs.GetInt(key);
     }
 
+    protected int Printed(string line)
+    {
+        return output.ToString().Split(Environment.NewLine).Count(l => l == line);
+    }
+
     protected static void Race(string mode = "QuickRace")
     {
         Run("click LevelSelection " + mode);
