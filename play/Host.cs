@@ -23,7 +23,9 @@ public static class Host
         switch (words[0])
         {
             case "click":
-                Find(words[1])?.SendMessage(words[2], words.Length > 3 ? string.Join(" ", words.Skip(3)) : null);
+                var target = Find(words[1]);
+                if (words[2] == "SetActive") target?.SetActive(bool.Parse(words[3]));
+                else target?.SendMessage(words[2], words.Length > 3 ? string.Join(" ", words.Skip(3)) : null);
                 break;
             case "key":
                 var key = Enum.Parse<KeyCode>(words[1]);

@@ -72,7 +72,8 @@ public static class Scenes
         select.fastes = Make("Fastes", dogSelection, false);
         select.fastest = Make("Fastest", dogSelection, false);
         select.fastestz = Make("Fastestz", dogSelection, false);
-        select.BIKEMeshObjs = Row("DogModel", Make("dogAnimation"), 5);
+        var dogAnimation = Make("dogAnimation");
+        select.BIKEMeshObjs = new[] { "Shepherd", "Chart", "Dalmatian", "Dobermman", "EagleEyed" }.Select(name => Make(name, dogAnimation, false)).ToArray();
         select.Char = Row("Rider", Make("Riders"), 5);
         select.menuObj = menuObject;
         select.menuObj1 = menu;

@@ -142,7 +142,7 @@ public class MenuTests : Game
     {
         PlayerSelection_Script.BIKEIndex = 1;
         Run("click LevelSelection QuickRace", "click DogSelection BtnController Play");
-        var dog = Get("DogModel1").transform;
+        var dog = Get("Chart").transform;
         Assert.True(Active("Inventory"));
         Assert.False(Active("DogSelection"));
         Assert.Equal(225f, dog.localEulerAngles.y);

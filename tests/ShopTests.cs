@@ -66,23 +66,23 @@ public class ShopTests : Game
         Assert.Equal("250", Text("Coins"));
         Assert.True(Active("Fastest") && Active("Fastestz") && !Active("Fast"));
         Assert.True(Active("BuyButton") && Active("VideoButton") && !Active("PlayButton"));
-        Assert.True(Active("DogModel4") && Active("Rider4") && !Active("DogModel0"));
+        Assert.True(Active("EagleEyed") && Active("Rider4") && !Active("Shepherd"));
 
         Run("click DogSelection BtnController Next");
         Assert.Equal(0, PlayerSelection_Script.BIKEIndex);
         Assert.Equal("Free", Text("Price"));
         Assert.True(Active("Fast") && !Active("Fastest"));
         Assert.True(Active("PlayButton") && !Active("BuyButton"));
-        Assert.True(Active("DogModel0") && !Active("DogModel4"));
+        Assert.True(Active("Shepherd") && !Active("EagleEyed"));
     }
 
     [Fact]
     public void DogsHideWhileTheMenuShows()
     {
         Run("click LevelSelection QuickRace");
-        Assert.True(Active("DogModel0"));
+        Assert.True(Active("Shepherd"));
         Run("click LevelSelection Back");
-        Assert.False(Active("DogModel0"));
+        Assert.False(Active("Shepherd"));
         Assert.False(Active("Rider0"));
     }
 
