@@ -213,12 +213,12 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public bool isPlaying { get; private set; }
-        public void Play() { PlayOneShot(null); }
+        public void Play() { PlayOneShot(new AudioClip { name = "its clip" }); }
 
         public void PlayOneShot(AudioClip clip)
         {
             isPlaying = true;
-            Debug.Log(name + " plays sound " + (clip ? clip.name : ""));
+            Debug.Log(name + " plays sound " + clip.name);
         }
     }
 
