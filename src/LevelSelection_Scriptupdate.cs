@@ -211,11 +211,12 @@ public class LevelSelection_Scriptupdate : MonoBehaviour
     }
 
     /// <summary>
-    /// BetMode persists in PlayerPrefs until MainMenu_Script resets it to 0. modeSelection and
-    /// nextLevel keep their previous values.
+    /// BetMode persists in PlayerPrefs until MainMenu_Script resets it to 0.
     /// </summary>
     public void BetMode()
     {
+        nextLevel = "dog";
+        modeSelection = "QuickRace";
         PlayerPrefs.SetInt("BetMode",1);
         Menu.SetActive(false);
         menuObj.SetActive(false);

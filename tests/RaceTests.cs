@@ -28,6 +28,18 @@ public class RaceTests : Game
         Assert.Equal(message, Text("ObjectiveText"));
     }
 
+    [Fact]
+    public void BetModeOnAFreshStartRunsASingleRace()
+    {
+        LevelSelection_Scriptupdate.nextLevel = LevelSelection_Scriptupdate.modeSelection = null;
+        Run("click LevelSelection BetMode", "click DogSelection BtnController Inventory", "wait 2.2");
+        Assert.True(Active("DogWorld") && Get("Player0").GetComponent<Animation>().IsPlaying("run"));
+        Assert.Equal("Quick Race", Text("LevelName"));
+        Cross("Player0");
+        Run("wait 2.1");
+        Assert.True(GuiController.missionComplete);
+    }
+
     [Theory]
     [InlineData("key LeftShift")]
     [InlineData("swipe 200 400 200 100")]
