@@ -26,9 +26,9 @@ public class CollisionDetection : MonoBehaviour
 		if(col.transform.tag == "Player" && !death)
 		{
 
-			// Only contact while the player's Attack2 clip is playing kills; the player object
+			// Only contact while the player's "Attack Jump" clip is playing kills; the player object
 			// needs an Animation component.
-			if(col.transform.GetComponent<Animation>().IsPlaying("Attack2"))
+			if(col.transform.GetComponent<Animation>().IsPlaying("Attack Jump"))
 			{
 				Debug.Log("Criminal Under Attacked ");
 				anim.SetBool("IDleTyping", false);

@@ -252,7 +252,7 @@ public class RaceTests : Game
     }
 
     [Fact]
-    public void EnemyTouchedByThePlayerDuringAttack2Dies()
+    public void EnemyTouchedByThePlayerDuringAnAttackDies()
     {
         Race();
         var enemy = Get("Enemy");
@@ -260,8 +260,7 @@ public class RaceTests : Game
         Run("touch Enemy Player0");
         Assert.False(animator.GetBool("IDleDie"));
 
-        Get("Player0").GetComponent<Animation>().Play("Attack2");
-        Run("touch Enemy Player0", "wait 0.4");
+        Run("key LeftShift", "touch Enemy Player0", "wait 0.4");
         Assert.True(animator.GetBool("IDleDie"));
         Assert.False(animator.GetBool("IDleRun"));
         Assert.True(enemy.GetComponent<AudioSource>().isPlaying);
