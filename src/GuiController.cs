@@ -29,6 +29,7 @@ public class GuiController : MonoBehaviour {
 	public Text gameOverReasonText;
 	public static string strGameOverReason;
 	private bool isMissionCompleteApear;
+	private bool isGameOverApear;
 	
 	public static bool isPauseOpen;
 	public static bool isPauseClose;
@@ -120,10 +121,13 @@ public class GuiController : MonoBehaviour {
 				PausePanel.SetActive(false);
 			GamePlayPanel.SetActive(false);
 			Cam.SetActive(true);
-			Invoke("GameOverPanel",2);
-			GameOverPanel.SetActive(true);
-			
-			GameObject.Find("Admob").GetComponent<GoogleMobileAdsDemoScript>().ShowInterstitial();
+			if(!isGameOverApear){
+				isGameOverApear=true;
+				Invoke("UnityAds",2);
+				GameOverPanel.SetActive(true);
+				
+				GameObject.Find("Admob").GetComponent<GoogleMobileAdsDemoScript>().ShowInterstitial();
+			}
 		}
 		else if(missionComplete){
 			PausePanel.SetActive(false);

@@ -59,7 +59,7 @@ public class GuiControllerHorse : MonoBehaviour {
 			GamePlayPanel.SetActive (false);
 			Cam.SetActive (true);
 			
-			Invoke ("GameOverPanel", 2);
+			Invoke ("UnityAds", 2);
 			GameOverPanel.SetActive (true);
 		} else if(missionComplete)
 		{
@@ -121,6 +121,9 @@ public class GuiControllerHorse : MonoBehaviour {
 			yield return 0;
 			yield return new WaitForSeconds (letterPause);
 		}	
+	}
+	void UnityAds()
+	{
 	}
 	// Update is called once per frame
 	void Update () {

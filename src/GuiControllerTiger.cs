@@ -59,7 +59,7 @@ public class GuiControllerTiger : MonoBehaviour {
 			GamePlayPanel.SetActive (false);
 			Cam.SetActive (true);
 
-			Invoke ("GameOverPanel", 2);
+			Invoke ("UnityAds", 2);
 			GameOverPanel.SetActive (true);
 		} else if(missionComplete)
 		{

@@ -12,7 +12,6 @@ public class Loading : MonoBehaviour
 	IEnumerator Start()
 	{
         Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID", false);
-        Advertisement.Show();
         StartCoroutine(ShowAdWhenReady());
 
         yield return new WaitForSeconds(2);

@@ -51,6 +51,7 @@ namespace UnityEngine
             routines = new List<Routine>();
             invokes = new List<Routine>();
             doomed.Clear();
+            reported.Clear();
             building = true;
             builders[level]();
             building = false;
