@@ -51,7 +51,6 @@ namespace UnityEngine
             routines = new List<Routine>();
             invokes = new List<Routine>();
             doomed.Clear();
-            reported.Clear();
             building = true;
             builders[level]();
             building = false;

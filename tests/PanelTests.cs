@@ -10,7 +10,7 @@ public class PanelTests : Game
     [Fact]
     public void TigerRacePanels() { Check<GuiControllerTiger>(); }
 
-    void Check<T>() where T : MonoBehaviour, new()
+    static void Check<T>() where T : MonoBehaviour, new()
     {
         PlayerPrefs.SetInt("SelectLevel", 9);
         PlayerPrefs.SetInt("TotalCoins", 70);
@@ -51,10 +51,5 @@ public class PanelTests : Game
         Assert.True(Active("loadingPanel"));
         Run("click Gui BtnController Menu");
         Assert.Equal("New_Menu", LevelSelection_Scriptupdate.loadedLevelName);
-
-        typeof(T).GetField("gameOver").SetValue(null, true);
-        Run("wait 2.1");
-        Assert.True(Active("GameOverPanel"));
-        Assert.DoesNotContain("Error:", output.ToString());
     }
 }

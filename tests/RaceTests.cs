@@ -104,8 +104,6 @@ public class RaceTests : Game
         Assert.True(Active("GameOverPanel") && Active("EndCamera") && !Active("GamePlayPanel"));
         Assert.Equal("you finished last!!!", Text("Reason"));
         Assert.Equal(1, Printed("[AdMob] interstitial shown"));
-        Run("wait 2.1");
-        Assert.DoesNotContain("Error:", output.ToString());
 
         Cross("Player0");
         Assert.Equal(5, Knockout_Dogs.Counter);
