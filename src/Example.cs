@@ -27,7 +27,7 @@ public AudioClip dogbark;
         {
             case EasyGesture.Gesture.SwipeDown:
                 attack.isAttack = true;
-                GetComponent<Animation>().GetComponent<Animation>() ["Attack Jump"].speed = 1f;
+                GetComponent<Animation>()["Attack Jump"].speed = 1f;
                 myTransform.GetComponent<Animation>().Play("Attack Jump");
                 GetComponent<AudioSource>().PlayOneShot(dogbark);
                 // Started by name, so the coroutine must keep this exact name.
@@ -35,14 +35,14 @@ public AudioClip dogbark;
                 break;
             case EasyGesture.Gesture.SwipeLeft:
                 attack.isAttack = true;
-                GetComponent<Animation>().GetComponent<Animation>() ["Attack Jump"].speed = 1f;
+                GetComponent<Animation>()["Attack Jump"].speed = 1f;
                 myTransform.GetComponent<Animation>().Play("Attack Jump");
                 GetComponent<AudioSource>().PlayOneShot(dogbark);
                 StartCoroutine("waitToChangeAnim");
                 break;
             case EasyGesture.Gesture.SwipeRight:
                 attack.isAttack = true;
-                GetComponent<Animation>().GetComponent<Animation>() ["Attack Jump"].speed = 1f;
+                GetComponent<Animation>()["Attack Jump"].speed = 1f;
                 myTransform.GetComponent<Animation>().Play("Attack Jump");
                 GetComponent<AudioSource>().PlayOneShot(dogbark);
                 StartCoroutine("waitToChangeAnim");
@@ -63,7 +63,7 @@ public AudioClip dogbark;
         if (Input.GetKeyDown(KeyCode.LeftShift))
         {
             attack.isAttack = true;
-            GetComponent<Animation>().GetComponent<Animation>() ["Attack Jump"].speed = 1f;
+            GetComponent<Animation>()["Attack Jump"].speed = 1f;
             myTransform.GetComponent<Animation>().Play("Attack Jump");
             GetComponent<AudioSource>().PlayOneShot(dogbark);
         }
