@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 using System.Collections.Generic;
 using ChartboostSDK;
 
@@ -104,12 +103,10 @@ public class MainMenu_Script : MonoBehaviour
                 gameObject.SetActive(false);
                 break;
             case "Rate":
-                String url = "https://play.google.com/store/apps/details?id=com.example.game";
-                Application.OpenURL(url);
+                Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.game");
                 break;
             case "More":
-                String url1 = "https://play.google.com/store/apps/developer?id=Example+Publisher";
-                Application.OpenURL(url1);
+                Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Publisher");
                 break;
         }
     }
