@@ -129,8 +129,8 @@ public class GuiControllerHorse : MonoBehaviour {
 	void Update () {
 		
 		// The time bonus is whole seconds times ten: 12.7 truncates to 12 and shows 120.
-		int freeze_time = (int)BombDisposeTimer.activationTime;
-		timeBonusText.text = freeze_time * 10+"";
+		int timeBonus = (int)BombDisposeTimer.activationTime;
+		timeBonusText.text = timeBonus * 10+"";
 		missionBonusText.text=MissionComplete.missionCompleteBonus+"";
 		totalScoreText.text=PlayerPrefs.GetInt ("TotalCoins")+"";
 		gameOverReasonText.text = strGameOverReason;

@@ -128,8 +128,8 @@ public class GuiControllerTiger : MonoBehaviour {
 	void Update () {
 		
 		// The time bonus is whole seconds times ten, e.g. 8.9 truncates to 8 and shows 80.
-		int freeze_time = (int)BombDisposeTimer.activationTime;
-		timeBonusText.text = freeze_time * 10+"";
+		int timeBonus = (int)BombDisposeTimer.activationTime;
+		timeBonusText.text = timeBonus * 10+"";
 		
 		missionBonusText.text=MissionComplete.missionCompleteBonus+"";
 		totalScoreText.text=PlayerPrefs.GetInt ("TotalCoins")+"";
