@@ -50,15 +50,15 @@ public class MissionComplete : MonoBehaviour
 	
 		} else if (PlayerPrefs.GetInt ("SelectLevel") == 6) {
 				missionCompleteBonus = 2000;
-				PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + missionCompleteBonus + ((int)BombDisposeTimer.activationTime * 10));
+				PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + missionCompleteBonus + (bonusTime * 10));
 
 		} else if (PlayerPrefs.GetInt ("SelectLevel") == 7) {
 				missionCompleteBonus = 2000;
-				PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + missionCompleteBonus + ((int)BombDisposeTimer.activationTime * 10));
+				PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + missionCompleteBonus + (bonusTime * 10));
 
 		} else if (PlayerPrefs.GetInt ("SelectLevel") == 8) {
 				missionCompleteBonus = 2000;
-				PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + missionCompleteBonus + ((int)BombDisposeTimer.activationTime * 10));
+				PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + missionCompleteBonus + (bonusTime * 10));
 
 		}		
 	
