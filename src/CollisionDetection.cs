@@ -19,8 +19,6 @@ public class CollisionDetection : MonoBehaviour
 	void OnTriggerStay(Collider col)
 	{
 
-		GameObject policeModel = GameObject.Find("Police");
-
 		// OnTriggerStay repeats every physics step while overlapping, so the death flag limits the
 		// kill to once.
 		if(col.transform.tag == "Player" && !death)
